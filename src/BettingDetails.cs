@@ -32,6 +32,14 @@ namespace ReBot_helper
 
         }
 
+        public BettingDetails(string enabled, string commands, string result, string bet)
+        {
+            _enabled = enabled.ToBoolean();
+            _commands = commands;
+            _result = result.ToEnum<Type>();
+            _bet = bet;
+        }
+
         /// <summary>
         /// Enabled and EnableDGV share _enabled; only EnableDGV appears in the grid.
         /// </summary>

@@ -19,6 +19,13 @@ namespace ReBot_helper
 
         }
 
+        public MarketDetails(string number, string sum, string days)
+        {
+            _number = number;
+            _sum = sum;
+            _days = days;
+        }
+
         [Browsable(false)]
         public int Number
         {

@@ -34,7 +34,7 @@ namespace ReBot_helper
                     }
                     if (UI_Control.GetType() == typeof(DataGridView))
                     {
-                        if ((UI_Control as DataGridView).Name == "transferGrid")
+                        if ((UI_Control as DataGridView).Name == "opt_dgv_transfer")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
 
@@ -52,19 +52,19 @@ namespace ReBot_helper
                             (UI_Control as DataGridView).AutoGenerateColumns = false;
 
                             tmpTextColumn = new DataGridViewTextBoxColumn();
-                            tmpTextColumn.DataPropertyName = "balance";
+                            tmpTextColumn.DataPropertyName = "NumberDGV";
                             tmpTextColumn.HeaderText = Lib.Translate("Le solde dépasse");
                             tmpTextColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                             (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                             tmpTextColumn = new DataGridViewTextBoxColumn();
-                            tmpTextColumn.DataPropertyName = "value";
+                            tmpTextColumn.DataPropertyName = "PercentDGV";
                             tmpTextColumn.HeaderText = Lib.Translate("Transférer");
                             (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                             (UI_Control as DataGridView).DataSource = TransferDetailsList;
                         }
-                        else if ((UI_Control as DataGridView).Name.StartsWith("marketUrl"))
+                        else if ((UI_Control as DataGridView).Name == "opt_dgv_market")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
 
@@ -81,23 +81,23 @@ namespace ReBot_helper
                             (UI_Control as DataGridView).AutoGenerateColumns = false;
 
                             tmpTextColumn = new DataGridViewTextBoxColumn();
-                            tmpTextColumn.DataPropertyName = "name";
+                            tmpTextColumn.DataPropertyName = "NumberDGV";
                             tmpTextColumn.HeaderText = Lib.Translate("Nom");
                             (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                             tmpTextColumn = new DataGridViewTextBoxColumn();
-                            tmpTextColumn.DataPropertyName = "containt";
+                            tmpTextColumn.DataPropertyName = "PriceDayDGV";
                             tmpTextColumn.HeaderText = Lib.Translate("Rechercher");
                             (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                             tmpTextColumn = new DataGridViewTextBoxColumn();
-                            tmpTextColumn.DataPropertyName = "url";
+                            tmpTextColumn.DataPropertyName = "TermDaysDGV";
                             tmpTextColumn.HeaderText = Lib.Translate("URL");
                             (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                             (UI_Control as DataGridView).DataSource = MarketDetailsList;
                         }
-                        else if ((string)((DataGridView)UI_Control).Tag == "bettingGrid")
+                        else if (((DataGridView)UI_Control).Name == "opt_dgv_betting")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
                             DataGridViewCheckBoxColumn tmpCheckColumn;
@@ -116,38 +116,35 @@ namespace ReBot_helper
                             {
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
                                 tmpCheckColumn = new DataGridViewCheckBoxColumn();
-                                tmpCheckColumn.DataPropertyName = "isActive";
+                                tmpCheckColumn.DataPropertyName = "EnableDGV";
                                 tmpCheckColumn.HeaderText = (string)Lib.Translate("Activé");
-                                // Cells stay "Y"/"N" strings, so the bound isActive value keeps
-                                // that form rather than a bool.
-                                tmpCheckColumn.TrueValue = "Y";
-                                tmpCheckColumn.FalseValue = "N";
+                                // Cells hold the bound bool as it is.
                                 (UI_Control as DataGridView).Columns.Add(tmpCheckColumn);
 
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
-                                tmpTextColumn.DataPropertyName = "matchName";
+                                tmpTextColumn.DataPropertyName = "CommandsDGV";
                                 tmpTextColumn.HeaderText = Lib.Translate("Nom du jeu");
                                 tmpTextColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                                 (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                                 tmpComboColumn = new DataGridViewComboBoxColumn();
-                                tmpComboColumn.DataPropertyName = "pos";
+                                tmpComboColumn.DataPropertyName = "ResultDGV";
                                 tmpComboColumn.HeaderText = Lib.Translate("Position");
-                                // Cells hold PositionEnum values, so the bound pos value must be
+                                // Cells hold BettingDetails.Type values, so the bound result must be
                                 // one of them.
-                                tmpComboColumn.DataSource = Enum.GetValues(typeof(PositionEnum));
-                                tmpComboColumn.ValueType = typeof(PositionEnum);
+                                tmpComboColumn.DataSource = Enum.GetValues(typeof(BettingDetails.Type));
+                                tmpComboColumn.ValueType = typeof(BettingDetails.Type);
                                 (UI_Control as DataGridView).Columns.Add(tmpComboColumn);
 
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
-                                tmpTextColumn.DataPropertyName = "win";
+                                tmpTextColumn.DataPropertyName = "BetDGV";
                                 tmpTextColumn.HeaderText = Lib.Translate("Hist. G/P");
                                 (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                                 (UI_Control as DataGridView).DataSource = BettingDetailsList;
                             }
                         }
-                        else if ((UI_Control as DataGridView).Name == "taskGrid")
+                        else if ((UI_Control as DataGridView).Name == "opt_dgv_task")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
                             DataGridViewCheckBoxColumn tmpCheckColumn;
@@ -156,30 +153,28 @@ namespace ReBot_helper
                             {
                                 foreach (string Tasks in opt.rs(UI_Control.Name).Split(';'))
                                 {
-                                    // Every "<>3e" becomes a colon before the split and so counts
-                                    // as a field separator.
-                                    string[] Values = Tasks.Replace("<>3e", ":").Split(':');
-                                    TaskDetailsList.Add(new TaskDetails(Values[0], Values[1].Replace("<>3e", ""), Values[2]));
+                                    // A colon inside the URL is saved as "<>3e" and restored after
+                                    // the split.
+                                    string[] Values = Tasks.Split(':');
+                                    TaskDetailsList.Add(new TaskDetails(Values[0], Values[1].Replace("<>3e", ":"), Values[2]));
                                 }
                             }
                             (UI_Control as DataGridView).AutoGenerateColumns = false;
 
                             {
                                 tmpCheckColumn = new DataGridViewCheckBoxColumn();
-                                tmpCheckColumn.DataPropertyName = "isActive";
+                                tmpCheckColumn.DataPropertyName = "EnabledDGV";
                                 tmpCheckColumn.HeaderText = (string)Lib.Translate("Activé");
-                                tmpCheckColumn.TrueValue = "Y";
-                                tmpCheckColumn.FalseValue = "N";
                                 (UI_Control as DataGridView).Columns.Add(tmpCheckColumn);
 
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
-                                tmpTextColumn.DataPropertyName = "taskName";
+                                tmpTextColumn.DataPropertyName = "URLAddressDGV";
                                 tmpTextColumn.HeaderText = (string)Lib.Translate("Nom de la tâche");
                                 tmpTextColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                                 (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
-                                tmpTextColumn.DataPropertyName = "taskDuration";
+                                tmpTextColumn.DataPropertyName = "SecUpdateDGV";
                                 tmpTextColumn.HeaderText = Lib.Translate("Durée de la tâche");
                                 (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
@@ -209,6 +204,9 @@ namespace ReBot_helper
 
         public void DeleteCookies()
         {
+            // Mono has no cookies folder: the path is empty and there is nothing to delete.
+            if (Environment.GetFolderPath(Environment.SpecialFolder.Cookies) == "")
+                return;
             string[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Cookies), "*.txt");
             // Exits only once no *.txt file is left in the cookies folder, so a file that stays
             // locked keeps this loop running, pausing 100 ms per failed delete.
@@ -273,7 +271,7 @@ namespace ReBot_helper
             IsRunning = true;
 
             SetControlValue(StopBtn, Lib.Translate("Arrêt"));
-            StopBtn.Tag = "S";
+            StopBtn.Tag = Theme.W_DarkRed_clr;
             // The options tab stays disabled through cookie removal and the start of navigation,
             // and is re-enabled at the end.
             MainTabOptions.Enabled = false;

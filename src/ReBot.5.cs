@@ -46,7 +46,7 @@ namespace ReBot_helper
                 PlayerInfo oPlayer = new PlayerInfo();
 
                 oPlayer.ID = players[j].Children[1].Children[0].Children[0].OuterHtml;
-                oPlayer.ID = oPlayer.ID.Remove(0, oPlayer.ID.IndexOf(@"index.php?w=profile&id=") + 8);
+                oPlayer.ID = oPlayer.ID.Remove(0, oPlayer.ID.IndexOf(@"index.php?w=profile&id=") + @"index.php?w=profile&id=".Length);
                 oPlayer.ID = oPlayer.ID.Remove(oPlayer.ID.IndexOf(@""">"));
                 oPlayer.Number = Convert.ToInt32(players[j].Children[0].InnerText);
 
@@ -123,7 +123,7 @@ namespace ReBot_helper
                                     continue;
 
                                 CurrentAction = Actions.Bonus;
-                                CurrentBonus.ID = pl.ID;
+                                CurrentBonus.Id = pl.ID;
                                 CurrentBonus.Number = pl.Number.ToString();
                                 // The bonus values are kept in this fixed order: sa_up, ocm_up,
                                 // ocm_down, reg_up, reg_down.

@@ -270,13 +270,12 @@ namespace ReBot_helper
                 Type t = typeof(NotifyIcon);
                 BindingFlags hidden2 = BindingFlags.NonPublic | BindingFlags.Instance;
                 // Writes the private field directly, bypassing the Text setter's length check.
-                // This relies on NotifyIcon having non-public members named text, added and
-                // UpdateIcon. If one is absent, GetField or GetMethod returns null and this line
-                // throws.
+                // Mono's NotifyIcon has the text field but no added or UpdateIcon, so there the
+                // refresh is skipped.
                 t.GetField("text", hidden2).SetValue(ni, text);
                 // Only an icon already shown in the tray needs refreshing. Otherwise the new text
                 // is picked up when the icon is added.
-                if ((bool)t.GetField("added", hidden2).GetValue(ni))
+                if (t.GetField("added", hidden2) != null && (bool)t.GetField("added", hidden2).GetValue(ni))
                     t.GetMethod("UpdateIcon", hidden2).Invoke(ni, new object[] { true });
             }
         }

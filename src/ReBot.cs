@@ -42,7 +42,7 @@ namespace ReBot_helper
                     hdd = opt.rs("License");
                 }
 
-                while (Engine.CheckActivation())
+                while (Engine.IsCorrectHardware())
                 {
                     CmpHdd = Engine.HardWareEnc();
                     if (hdd != CmpHdd)
@@ -192,7 +192,7 @@ namespace ReBot_helper
         {
             foreach (Control c in ctl.Controls)
             {
-                if (((string)c.Tag).StartsWith("revar")) //控件tag以`revar`开始才进行保存到INI
+                if (ReBot.GetReadableValue(c.Tag) == "S") //控件tag为`S`才进行保存到INI，键为控件名
                 {
                     if (c.GetType() == typeof(TextBox) || c.GetType() == typeof(ComboBox))//文本类控件
                     {
@@ -211,12 +211,12 @@ namespace ReBot_helper
                                 using (MD5 md5Hash = MD5.Create())
                                 {
                                     string hash = GetMd5Hash(md5Hash, c.Text);
-                                    opt.ws("", (string)c.Tag, hash);
+                                    opt.ws("", c.Name, hash);
                                 }
                             }
                             else
                             {
-                                opt.ws("", (string)c.Tag, (string)c.Text);
+                                opt.ws("", c.Name, (string)c.Text);
                             }
 
                         }
@@ -224,7 +224,7 @@ namespace ReBot_helper
 
                     if (c.GetType() == typeof(CheckBox)) //勾选控件
                     {
-                        opt.ws("", (string)c.Tag, ((CheckBox)c).Checked.ToString());
+                        opt.ws("", c.Name, ((CheckBox)c).Checked.ToString());
                     }
 
                     if (c.GetType() == typeof(DateTimePicker)) //时间选择器
@@ -239,10 +239,10 @@ namespace ReBot_helper
                         {
                             DT = ((DateTimePicker)c).Value.ToString();
                         }
-                        opt.ws("", (string)c.Tag, DT);
+                        opt.ws("", c.Name, DT);
                     }
 
-                    if (c.GetType() == typeof(DataGridView) && ((DataGridView)c).Name.StartsWith("revarlist")) //DataGridView列表框控件
+                    if (c.GetType() == typeof(DataGridView)) //DataGridView列表框控件
                     {
                         string tmplist = DGVtoString(((DataGridView)c));
                         opt.ws("", ((DataGridView)c).Name, tmplist);
@@ -268,11 +268,11 @@ namespace ReBot_helper
                     {
                         foreach (DataGridViewCell cell in row.Cells)
                         {
-                            sb.Append(cell.Value);
-                            sb.Append(",");
+                            sb.Append(Convert.ToString(cell.Value).Replace(":", "<>3e")); //字段内的`:`写成`<>3e`
+                            sb.Append(":");
                         }
                         sb.Remove(sb.Length - 1, 1);
-                        sb.Append("|");
+                        sb.Append(";");
                     }
                 }
                 sb.Remove(sb.Length - 1, 1);

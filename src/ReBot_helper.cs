@@ -275,10 +275,10 @@ namespace ReBot_helper
             CurrentTournamentCategory = -2;
             RemoteSetting = new Hashtable();
             RemoteOptions = new Hashtable();
-            TransferDetailsList = new BindingSource();
-            MarketDetailsList = new BindingSource();
-            BettingDetailsList = new BindingSource();
-            TaskDetailsList = new BindingSource();
+            TransferDetailsList = new BindingSource(typeof(TransferDetails), null);
+            MarketDetailsList = new BindingSource(typeof(MarketDetails), null);
+            BettingDetailsList = new BindingSource(typeof(BettingDetails), null);
+            TaskDetailsList = new BindingSource(typeof(TaskDetails), null);
         }
 
         /// <summary>
@@ -430,6 +430,8 @@ namespace ReBot_helper
             SuppressWininetBehavior();
             //  Read options
             InitConfig();
+            InitLanguage(opt.rs("opt_lang"));
+            MakeAdditionalTranslations();
             System.Version version = Assembly.GetExecutingAssembly().GetName().Version;
             this.Version = Convert.ToString(version.Major) + StringTable.Texts.Get(3174) + Convert.ToString(version.Minor) + StringTable.Texts.Get(3174) + Convert.ToString(version.Build);
 

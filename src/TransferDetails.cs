@@ -13,6 +13,12 @@ namespace ReBot_helper
 		{
 		
 		}
+
+		public TransferDetails(string number, string percent)
+		{
+			_number = number;
+			_percent = percent;
+		}
 		
 		[Browsable(false)]
 		public int Number
