@@ -18,11 +18,27 @@ namespace ReBot_helper
 
         public string UserAgent { get; set; }
 
+        // true while Enabled changes
+        private bool changingEnabled;
+
         // WebBrowserBase.Enabled throws NotSupportedException under Mono: this one sets Control.Enabled
         public new bool Enabled
         {
             get { return ((Control)this).Enabled; }
-            set { ((Control)this).Enabled = value; }
+            set
+            {
+                changingEnabled = true;
+                ((Control)this).Enabled = value;
+                changingEnabled = false;
+            }
+        }
+
+        // Mono's Control repaints an Enabled change with Refresh(), which WebBrowser makes a reload
+        // of the page: that change only repaints.
+        public override void Refresh()
+        {
+            if (changingEnabled) Invalidate();
+            else base.Refresh();
         }
 
         // Pumps messages until the page being loaded is complete, at most 30 seconds.

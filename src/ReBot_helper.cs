@@ -335,8 +335,11 @@ namespace ReBot_helper
         private void NotifyIcon_Click(object sender, EventArgs e)
         {
             // Show comes before the state change, so the Resize handler sees Maximized and hides
-            // the tray icon again.
+            // the tray icon again. Mono raises Resize, still minimized, while Show maps the window,
+            // which would hide it again: Show runs without the Resize handler.
+            this.Resize -= frmMain_Resize;
             this.Show();
+            this.Resize += frmMain_Resize;
             this.WindowState = FormWindowState.Maximized;
         }
 

@@ -310,7 +310,7 @@ namespace GameSite
 
         static string Page(string title, string body) =>
             "<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + title + "</title></head><body>\n" +
-            body + "</body></html>\n";
+            "<img src=\"logo.png\" alt=\"logo\">\n" + body + "</body></html>\n";
 
         static string Ok(string text) => "<p class=\"ok\">" + text + "</p>\n";
         static string Error(string text) => "<p class=\"error\">Error: " + text + "</p>\n";

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -24,6 +25,22 @@ namespace ReBot_helper.Tests
         /// </summary>
         public static ReBot Open(params string[] settings)
         {
+            WriteIni(settings);
+            return Start();
+        }
+
+        /// <summary>
+        /// Exceptions that reached the message loop.
+        /// </summary>
+        public static readonly List<Exception> Errors = new List<Exception>();
+
+        static Bot()
+        {
+            Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+        }
+
+        static void WriteIni(string[] settings)
+        {
             if (File.Exists(IniPath)) File.Delete(IniPath);
             if (settings != null)
             {
@@ -35,12 +52,21 @@ namespace ReBot_helper.Tests
                 }
                 File.WriteAllText(IniPath, string.Join("\n", lines));
             }
+        }
+
+        /// <summary>
+        /// Starts the form on the INI as it is.
+        /// </summary>
+        public static ReBot Start()
+        {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var form = new ReBot();
             form.Show();
             Pump(() => Get<Settings>(form, "opt") != null);
             return form;
         }
+
+        public static object Action(string name) => Enum.Parse(typeof(ReBot).GetNestedType("Actions", BindingFlags.NonPublic), name);
 
         public static T Get<T>(object o, string name)
         {
@@ -115,6 +141,12 @@ namespace ReBot_helper.Tests
         {
             Bot.Pump(() => Page.Contains("w=team_players") && !Browser.IsBusy && Players.Count > 0);
         }
+
+        public void Go(string page) => Bot.Call(Form, "GoToURL", Url + page);
+
+        public string PlayerState(int number) => Site.State().Split('\n').Single(l => l.StartsWith("player " + number + " "));
+
+        public object PlayerInfo(int number) => Players.Cast<object>().Single(p => Bot.Get<int>(p, "Number") == number);
 
         public System.Collections.IList Players => Bot.Get<System.Collections.IList>(Form, "Players");
 
