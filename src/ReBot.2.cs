@@ -34,6 +34,13 @@ namespace ReBot_helper
                     }
                     if (UI_Control.GetType() == typeof(DataGridView))
                     {
+                        // Under Mono a user-added row needs these (see opt_dgv_RowEnter).
+                        if (Type.GetType("Mono.Runtime") != null)
+                        {
+                            (UI_Control as DataGridView).RowEnter += opt_dgv_RowEnter;
+                            (UI_Control as DataGridView).CellBeginEdit += opt_dgv_CellBeginEdit;
+                            (UI_Control as DataGridView).UserDeletedRow += opt_dgv_UserDeletedRow;
+                        }
                         if ((UI_Control as DataGridView).Name == "opt_dgv_transfer")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;

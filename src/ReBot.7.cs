@@ -168,6 +168,45 @@ namespace ReBot_helper
 			System.Windows.Forms.MessageBox.Show(Lib.Translate("Transferwork 错误"));
 		}
 
+		// Mono's bound grid adds the item itself when its new row is entered: it drops that row while it is
+		// current and adds the item twice, and an edit ended there jumps on to the next new row, which throws
+		// ArgumentOutOfRangeException. So the list refuses new items while the new row is entered (until this
+		// message is handled), and the item is added, unseen by the grid, when an edit begins in that row; the
+		// grid makes the row a real one when the edit ends.
+		private void opt_dgv_RowEnter(object sender, DataGridViewCellEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			if (grid.Rows[e.RowIndex].IsNewRow && grid.Rows[e.RowIndex].DataBoundItem == null)
+			{
+				// Entering the new row moves the list position, and the grid follows it to the last item.
+				if (grid.CurrentCell.RowIndex != e.RowIndex) grid.CurrentCell = grid[e.ColumnIndex, e.RowIndex];
+				Unheard(grid, list => list.AllowNew = false);
+				BeginInvoke((Action)(() => Unheard(grid, list => list.AllowNew = true)));
+			}
+		}
+
+		private void opt_dgv_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			Unheard(grid, list => list.AllowNew = true);
+			if (grid.Rows[e.RowIndex].IsNewRow && grid.Rows[e.RowIndex].DataBoundItem == null) Unheard(grid, list => list.AddNew());
+		}
+
+		// Escape in the new row: the item added for its edit goes again.
+		private void opt_dgv_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
+		{
+			if (e.Row.DataBoundItem != null) Unheard((DataGridView)sender, list => list.Remove(e.Row.DataBoundItem));
+		}
+
+		// Changes the grid's list without raising ListChanged, so the grid does not react.
+		private static void Unheard(DataGridView grid, Action<BindingSource> change)
+		{
+			BindingSource list = (BindingSource)grid.DataSource;
+			list.RaiseListChangedEvents = false;
+			change(list);
+			list.RaiseListChangedEvents = true;
+		}
+
 		#endregion
 		
 		

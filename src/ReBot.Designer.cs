@@ -710,7 +710,7 @@ namespace ReBot_helper
             this.TransferLbl.Name = "TransferLbl";
             this.TransferLbl.Size = new System.Drawing.Size(300, 13);
             this.TransferLbl.TabIndex = 0;
-            this.TransferLbl.Text = "Transfer money when the balance exceeds the given value.";
+            this.TransferLbl.Text = "Put players on the transfer list: player number and percent (0 to 1).";
             // 
             // opt_trans_enable
             // 

@@ -119,13 +119,13 @@ namespace ReBot_helper.Tests
         public readonly ReBot Form;
         public readonly string Url;
 
-        public Run(bool start = true)
+        public Run(bool start = true, params string[] settings)
         {
             int port = Bot.FreePort();
             Site = new GameSite.Site(port);
             Site.Start();
             Url = "http://127.0.0.1:" + port + "/";
-            Form = Bot.Open("casinoURL=127.0.0.1:" + port + "/", "responseDelay=1");
+            Form = Bot.Open(settings.Concat(new[] { "casinoURL=127.0.0.1:" + port + "/", "responseDelay=1" }).ToArray());
             if (start)
                 Bot.Call(Form, "StartBot");
         }

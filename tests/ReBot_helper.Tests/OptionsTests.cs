@@ -20,25 +20,12 @@ namespace ReBot_helper.Tests
                 ((ComboBox)Bot.Find(form, "opt_skill_m_spec_1")).SelectedIndex = 2;
                 ((ComboBox)Bot.Find(form, "opt_skill_g_spec_4")).SelectedIndex = 3;
                 ((ComboBox)Bot.Find(form, "opt_lang")).SelectedItem = Languages.Russian;
-                // a new row in each grid, through the grid's own list
-                var transfer = (TransferDetails)Bot.Get<BindingSource>(form, "TransferDetailsList").AddNew();
-                transfer.NumberDGV = "7";
-                transfer.PercentDGV = "0,25";
-                var market = (MarketDetails)Bot.Get<BindingSource>(form, "MarketDetailsList").AddNew();
-                market.NumberDGV = "10";
-                market.PriceDayDGV = "1000";
-                market.TermDaysDGV = "5";
-                var bet = (BettingDetails)Bot.Get<BindingSource>(form, "BettingDetailsList").AddNew();
-                bet.EnableDGV = true;
-                bet.CommandsDGV = "Team A - Team B";
-                bet.ResultDGV = BettingDetails.Type.HomeOrDraw;
-                bet.BetDGV = "100";
-                var task = (TaskDetails)Bot.Get<BindingSource>(form, "TaskDetailsList").AddNew();
-                task.EnabledDGV = true;
-                task.URLAddressDGV = "http://127.0.0.1:8080/index.php?w=team_players";
-                task.SecUpdateDGV = "5";
-                foreach (string grid in new[] { "opt_dgv_transfer", "opt_dgv_market", "opt_dgv_betting", "opt_dgv_task" })
-                    ((DataGridView)Bot.Find(form, grid)).EndEdit();
+                // a new row in each grid, typed in as a user does
+                ((TabControl)Bot.Find(form, "MainTab")).SelectedIndex = 1;
+                TypeRow(form, "OptionsTabTransfer", "opt_dgv_transfer", "7", "0,25");
+                TypeRow(form, "OptionsTabMarket", "opt_dgv_market", "10", "1000", "5");
+                TypeRow(form, "OptionsTabBetting", "opt_dgv_betting", true, "Team A - Team B", BettingDetails.Type.HomeOrDraw, "100");
+                TypeRow(form, "OptionsTabTasks", "opt_dgv_task", true, "http://127.0.0.1:8080/index.php?w=team_players", "5");
                 ((Button)Bot.Find(form, "SaveBtn")).PerformClick();
                 Assert.Contains("配置保存成功！", Bot.LogText(form));
             }
@@ -70,6 +57,26 @@ namespace ReBot_helper.Tests
                 Assert.Equal(true, ((DataGridView)Bot.Find(form, "opt_dgv_betting")).Rows[0].Cells[0].Value);
                 Assert.Equal("0,25", ((DataGridView)Bot.Find(form, "opt_dgv_transfer")).Rows[0].Cells[1].Value);
             }
+        }
+
+        // clicks the grid's new row and fills its cells one by one, as Tab and typing do
+        static void TypeRow(ReBot form, string page, string name, params object[] values)
+        {
+            ((TabControl)Bot.Find(form, "OptionsTab")).SelectedTab = (TabPage)Bot.Find(form, page);
+            Bot.Pump(() => Bot.Find(form, name).Visible);
+            var grid = (DataGridView)Bot.Find(form, name);
+            int row = grid.NewRowIndex;
+            for (int c = 0; c < values.Length; c++)
+            {
+                grid.CurrentCell = grid[c, row];
+                grid.BeginEdit(true);
+                if (grid.EditingControl is ComboBox) ((ComboBox)grid.EditingControl).SelectedItem = values[c];
+                else if (grid.EditingControl != null) grid.EditingControl.Text = (string)values[c];
+                else ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = values[c];
+                grid.NotifyCurrentCellDirty(true);
+            }
+            grid.EndEdit();
+            Application.DoEvents();
         }
 
         [Fact]

@@ -81,13 +81,9 @@ namespace ReBot_helper.Tests
         [Fact]
         public void BetsAreMadeOnePerPageForEnabledBetsOnly()
         {
-            using (var run = new Run())
+            using (var run = new Run(true, "opt_dgv_betting=True:Team C - Team D:HomeOrDraw:100;False:Team A - Team B:Home:10;True:Team E - Team F:Away:50"))
             {
                 run.WaitForPlayers();
-                var bets = Bot.Get<BindingSource>(run.Form, "BettingDetailsList");
-                bets.Add(new BettingDetails("True", "Team C - Team D", "HomeOrDraw", "100"));
-                bets.Add(new BettingDetails("False", "Team A - Team B", "Home", "10"));
-                bets.Add(new BettingDetails("True", "Team E - Team F", "Away", "50"));
                 run.Go("/index.php?w=pari");
                 Bot.Pump(() => run.Site.State().Contains("Team E - Team F result=2 sum=50"));
                 Assert.Contains("bet match=2 Team C - Team D result=1X sum=100", run.Site.State());
@@ -98,15 +94,15 @@ namespace ReBot_helper.Tests
         [Fact]
         public void TasksStopAtTheirLicenceCheck()
         {
-            using (var run = new Run(start: false))
+            using (var run = new Run(false, "opt_task_enable=True", "opt_dgv_task=True:http<>3e//127.0.0.1/index.php?w=team_players:1"))
             {
-                Bot.Get<BindingSource>(run.Form, "TaskDetailsList").Add(new TaskDetails("True", run.Url + "index.php?w=team_players", "1"));
-                ((CheckBox)Bot.Find(run.Form, "opt_task_enable")).Checked = true;
+                Assert.True(Bot.Get<BindingSource>(run.Form, "TaskDetailsList").Cast<TaskDetails>().Single().Enabled);
                 Bot.Get<System.Collections.Hashtable>(run.Form, "RemoteOptions")["task_list"] = "2";
                 Bot.Set(run.Form, "IsRunning", true);
+                int navigations = 0;
+                run.Browser.Navigating += (s, e) => navigations++;
                 Bot.Call(run.Form, "UpdateTasks");
-                Assert.False(run.Browser.IsBusy);
-                Assert.Null(run.Browser.Url);
+                Assert.Throws<TimeoutException>(() => Bot.Pump(() => navigations > 0, 1));
                 Assert.Equal("", Bot.LogText(run.Form));
             }
         }
