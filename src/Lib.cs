@@ -37,6 +37,8 @@ namespace ReBot_helper
                     { "another_app_window", "Returning to the players list" },
                     { "back_page_in_x_sec", "Task in {0} s: {1}" },
                     { "fatal_error_x_x", "Error {0}: {1}" },
+                    { "login_game", "Logging in to the game" },
+                    { "players_x", "Players list read: {0} players" },
                     { "Пробуждение бота", "Waking the bot up" },
                     { "解压{0}配置文件失败！\r\n", "Could not write the settings file {0}!\r\n" }
                 }
@@ -68,6 +70,8 @@ namespace ReBot_helper
                     { "another_app_window", "Возврат к списку игроков" },
                     { "back_page_in_x_sec", "Задание через {0} сек: {1}" },
                     { "fatal_error_x_x", "Ошибка {0}: {1}" },
+                    { "login_game", "Вход в игру" },
+                    { "players_x", "Прочитан список игроков: {0}" },
                     { "Пробуждение бота", "Пробуждение бота" },
                     { "解压{0}配置文件失败！\r\n", "Не удалось записать файл настроек {0}!\r\n" }
                 }

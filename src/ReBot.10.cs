@@ -22,11 +22,13 @@ namespace ReBot_helper
             {
                 if (html.GetElementById("gamelogin") != null)
                 {
+                    AddLog(Lib.Translate("login_game"));
                     LoginGame();
                 }
                 else if (url.Contains("w=team_players"))
                 {
                     CheckPlayers();
+                    AddLog(Lib.Translate("players_x", new string[] { Players.Count.ToString() }));
                     // Tasks run only when CheckPlayers started no navigation.
                     if (!Browser.IsBusy)
                         UpdateTasks();

@@ -31,6 +31,8 @@ namespace ReBot_helper.Tests
                 Assert.Contains("login=yes", run.Site.State());
                 Assert.Equal("manager", Bot.Get<string>(run.Form, "Player"));
                 Assert.Equal(5, Bot.Get<int>(run.Form, "Level"));
+                Assert.Contains("Logging in to the game", Bot.LogText(run.Form));
+                Assert.Contains("Players list read: 6 players", Bot.LogText(run.Form));
                 var players = run.Players.Cast<object>().ToList();
                 Assert.Equal(6, players.Count);
                 Assert.Equal("1007", Bot.Get<string>(players[2], "ID"));
