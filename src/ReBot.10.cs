@@ -126,8 +126,9 @@ namespace ReBot_helper
         public void SetSettingsValue(Control control, string value)
         {
             ComboBox combo = control as ComboBox;
-            if (combo != null && combo.FindStringExact(value ?? "") >= 0)
-                combo.SelectedIndex = combo.FindStringExact(value);
+            int index = combo == null ? -1 : combo.FindStringExact(value ?? "");
+            if (index >= 0)
+                combo.SelectedIndex = index;
             else
                 control.Text = value ?? "";
         }

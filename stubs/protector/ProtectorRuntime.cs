@@ -2,30 +2,20 @@
 // table, start-up warm-up, metadata token resolver). Written for this project; it holds none of
 // the hidden strings: every id answers String.Empty, and nothing here decodes anything.
 using System;
-using System.Collections.Generic;
 
 namespace StringTable
 {
     internal static class Texts
     {
-        private static Dictionary<int, string> _table;
-
-        internal static void Prepare()
-        {
-            if (_table == null)
-                _table = new Dictionary<int, string>();
-        }
-
         internal static string x18ZyIKtY(int id)
         {
             return Get(id);
         }
 
+        // The hidden text of id stays absent.
         internal static string Get(int id)
         {
-            Prepare();
-            string text;
-            return _table.TryGetValue(id, out text) ? text : String.Empty;
+            return String.Empty;
         }
     }
 }
@@ -34,9 +24,9 @@ namespace Startup
 {
     internal static class InitializerStub
     {
+        // Nothing to prepare: the stand-in's table holds no text.
         internal static void Warmup()
         {
-            StringTable.Texts.Prepare();
         }
     }
 }
