@@ -24,7 +24,10 @@ namespace ReBot_helper
             while (m != 14)
             {
                 if (players[m] == null || players[m].InnerText == null)
+                {
                     m++;
+                    continue;
+                }
 
                 if (players[m].InnerText.IndexOf("НЕТ ИГРОВОГО ИМЕНИ") != -1)
                 {

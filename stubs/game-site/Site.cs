@@ -238,14 +238,14 @@ namespace GameSite
         static string Menu() =>
             "<a href=\"index.php\">Главная</a> <a href=\"index.php?w=team_players\">Команда</a> <a href=\"index.php?w=pari\">Ставки</a>";
 
-        // 16 tables, none nested: 0-9 boxes, 10 the marker, 11 the players (tbody: header, players, footer), 12-15 boxes.
+        // 18 tables, none nested: 0-9 boxes, 10-11 empty, 12 the marker, 13 the players (tbody: header, players, footer), 14-17 boxes.
         string TeamPage()
         {
             var boxes = new List<string> {
                 Menu(), "Менеджер: " + Login, "premium " + premium, "guild " + guild, "Уровень: " + level,
                 "Игроков: " + players.Count, "На трансфере: " + players.Count(p => p.Transfer != null),
                 "На рынке: " + players.Count(p => p.Days > 0), "Без всех бонусов: " + players.Count(p => p.Bonus != "55555"),
-                "Самоучек: " + players.Count(p => p.SelfTaught), "НЕТ ИГРОВОГО ИМЕНИ",
+                "Самоучек: " + players.Count(p => p.SelfTaught), "", "", "НЕТ ИГРОВОГО ИМЕНИ",
                 null, "Матчей: " + matches.Count, "Ставок: " + matches.Count(m => m.Result != null), Menu(), "Football manager" };
             var s = new StringBuilder();
             foreach (string box in boxes)

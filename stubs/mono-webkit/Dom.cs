@@ -176,9 +176,10 @@ namespace Mono.WebKit
         public bool HasAttribute(string name) => node.Attributes[name.ToLowerInvariant()] != null;
         public string GetAttribute(string name) => Attr(node, name.ToLowerInvariant()); // "" when missing
         public void SetAttribute(string name, string value) { if (!string.IsNullOrEmpty(name)) node.SetAttributeValue(name.ToLowerInvariant(), Escape(value)); }
+        // An element with no text reads as null, as in the browser the program was written for.
         public string InnerText
         {
-            get => Text(node).Trim();
+            get => Text(node).Trim() is string t && t != "" ? t : null;
             set { node.RemoveAllChildren(); node.AppendChild(node.OwnerDocument.CreateTextNode(Escape(value))); }
         }
         public string InnerHTML { get => node.InnerHtml; set => node.InnerHtml = value; }
