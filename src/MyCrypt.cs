@@ -18,6 +18,9 @@ namespace ReBot_helper
 		{
 			byte[] Key = Encoding.ASCII.GetBytes("textrebot");
 			byte[] IV = Encoding.ASCII.GetBytes("85&);5");
+			// TripleDES takes a 16-byte key, the text's MD5 hash, and an 8-byte IV, padded with zeros.
+			Key = MD5.Create().ComputeHash(Key);
+			Array.Resize(ref IV, 8);
 			byte[] bytes = Encoding.ASCII.GetBytes(Data);
 			TripleDES tripleDES = TripleDES.Create();
 			tripleDES.IV = IV;

@@ -24,7 +24,7 @@ namespace ReBot_helper
 			}
 			if (text == "yes")
 			{
-				return false;
+				return true;
 			}
 			if (text == "false")
 			{

@@ -14,11 +14,20 @@ namespace ReBot_helper.Tests
             Assert.Equal(BettingDetails.Type.HomeOrDraw, bet.Result);
             Assert.Equal(0.25m, new TransferDetails("7", "0,25").Percent);
             Assert.Equal(0.25m, new TransferDetails("7", "0.25").Percent);
+            Assert.True(new TaskDetails("Yes", "http://127.0.0.1/", "5").Enabled);
             // an unknown result reads as none; a bad switch or number is refused
             Assert.Equal(BettingDetails.Type.None, new BettingDetails("False", "x", "Win", "1").Result);
             Assert.Throws<InvalidCastException>(() => new BettingDetails("maybe", "x", "Home", "1"));
             Assert.Throws<InvalidCastException>(() => new TaskDetails("", "http://127.0.0.1/", "5"));
             Assert.Throws<FormatException>(() => new MarketDetails("seven", "1000", "5").Number);
+        }
+
+        [Fact]
+        public void TextIsEncodedInWholeTripleDesBlocks()
+        {
+            Assert.Matches("^[0-9A-F]{16}$", MyCrypt.Encode("manager"));
+            Assert.Equal(32, MyCrypt.Encode("manager:secret").Length);
+            Assert.NotEqual(MyCrypt.Encode("manager"), MyCrypt.Encode("managers"));
         }
 
         [Fact]
