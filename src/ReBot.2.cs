@@ -215,9 +215,9 @@ namespace ReBot_helper
             if (Environment.GetFolderPath(Environment.SpecialFolder.Cookies) == "")
                 return;
             string[] files = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.Cookies), "*.txt");
-            // Exits only once no *.txt file is left in the cookies folder, so a file that stays
-            // locked keeps this loop running, pausing 100 ms per failed delete.
-            while (true)
+            // Exits once no *.txt file is left in the cookies folder, or after 50 passes, so a file
+            // that stays locked is retried for about 5 s, pausing 100 ms per failed delete.
+            for (int pass = 0; pass < 50; pass++)
             {
                 if (files.Length == 0)
                     break;

@@ -7,7 +7,7 @@ namespace ReBot_helper
 {
 	public partial class ReBot : Form
 	{
-		private const string RemoteOptionsUrl = "http://options.example/remote.php?id=";
+		private const string RemoteOptionsUrl = "https://options.example/remote.php?id=";
 
 		#region Translations
 		
