@@ -24,8 +24,8 @@ namespace ReBot_helper
             {
                 if (!task.EnabledDGV) continue;
 
-                int oldSec = 10;
-                int.TryParse(task.SecUpdateDGV, out oldSec);
+                int oldSec;
+                if (!int.TryParse(task.SecUpdateDGV, out oldSec)) oldSec = 10;
 
                 AddLog(Lib.Translate("back_page_in_x_sec", new string[] { oldSec.ToString(), task.URL }));
                 ExactSleep(oldSec, oldSec);

@@ -324,6 +324,7 @@ namespace ReBot_helper
             Marshal.FreeHGlobal(iinternetSetOption80.hInternet);
             Marshal.FreeHGlobal(iinternetSetOption80.lpBuffer);
             Marshal.DestroyStructure(intPtr, typeof(InternetSetOptionStruct));
+            Marshal.FreeCoTaskMem(intPtr);
         }
     }
 }
