@@ -318,6 +318,9 @@ namespace ReBot_helper
 
         private void ChangeState()
         {
+            // Only a normal window sizes itself to its controls: minimized or maximized, AutoSize
+            // and the window manager would resize it in turn without end.
+            AutoSize = this.WindowState == FormWindowState.Normal;
             if (FormWindowState.Minimized == this.WindowState)
             {
                 // Switch to the first tab before hiding, so a restored window opens on the browser
@@ -401,6 +404,7 @@ namespace ReBot_helper
             // scaled to 32x32, while the built-in icon is drawn at its own size from the corner.
             if (opt.rs(StringTable.Texts.Get(3204)) != StringTable.Texts.Get(236) && System.IO.File.Exists(opt.rs(StringTable.Texts.Get(3204))))
             {
+                ico?.Dispose();
                 ico = new Icon(opt.rs(StringTable.Texts.Get(3204)));
                 graph.DrawIcon(ico, new Rectangle(0, 0, 32, 32));
             }
@@ -420,6 +424,8 @@ namespace ReBot_helper
             }
             NotifyIcon.Icon = System.Drawing.Icon.FromHandle(bitmap.GetHicon());
             this.Icon = System.Drawing.Icon.FromHandle(bitmap.GetHicon());
+            graph.Dispose();
+            bitmap.Dispose();
         }
         #endregion
 
