@@ -25,9 +25,9 @@ namespace ReBot_helper
             syncLock = new object();
         }
 
-        internal static void SetNotifyIconVisible(object e, bool m)
+        internal static void SetNotifyIconVisible(object notifyIcon, bool visible)
         {
-            ((System.Windows.Forms.NotifyIcon)e).Visible = m;
+            ((System.Windows.Forms.NotifyIcon)notifyIcon).Visible = visible;
         }
 
         internal static bool AlwaysTrue()
@@ -45,208 +45,208 @@ namespace ReBot_helper
             Startup.InitializerStub.Warmup();
         }
 
-        internal static void SetWebBrowserAllowDrop(object e, bool m)
+        internal static void SetWebBrowserAllowDrop(object browser, bool allowDrop)
         {
-            ((System.Windows.Forms.WebBrowser)e).AllowWebBrowserDrop = m;
+            ((System.Windows.Forms.WebBrowser)browser).AllowWebBrowserDrop = allowDrop;
         }
 
-        internal static void SetControlDock(object e, System.Windows.Forms.DockStyle m)
+        internal static void SetControlDock(object control, System.Windows.Forms.DockStyle dock)
         {
-            ((System.Windows.Forms.Control)e).Dock = m;
+            ((System.Windows.Forms.Control)control).Dock = dock;
         }
 
-        internal static void SetControlMargin(object e, System.Windows.Forms.Padding m)
+        internal static void SetControlMargin(object control, System.Windows.Forms.Padding margin)
         {
-            ((System.Windows.Forms.Control)e).Margin = m;
+            ((System.Windows.Forms.Control)control).Margin = margin;
         }
 
-        internal static void SetControlName(object e, object m)
+        internal static void SetControlName(object control, object name)
         {
-            ((System.Windows.Forms.Control)e).Name = (string)m;
+            ((System.Windows.Forms.Control)control).Name = (string)name;
         }
 
         /// <summary>
         /// Adds to the handler list rather than replacing it. Subscribing the same delegate twice
         /// makes it run twice.
         /// </summary>
-        internal static void AddDocumentCompletedHandler(object e, object m)
+        internal static void AddDocumentCompletedHandler(object browser, object handler)
         {
-            ((System.Windows.Forms.WebBrowser)e).DocumentCompleted += (System.Windows.Forms.WebBrowserDocumentCompletedEventHandler)m;
+            ((System.Windows.Forms.WebBrowser)browser).DocumentCompleted += (System.Windows.Forms.WebBrowserDocumentCompletedEventHandler)handler;
         }
 
-        internal static void AddProgressChangedHandler(object e, object m)
+        internal static void AddProgressChangedHandler(object browser, object handler)
         {
-            ((System.Windows.Forms.WebBrowser)e).ProgressChanged += (System.Windows.Forms.WebBrowserProgressChangedEventHandler)m;
+            ((System.Windows.Forms.WebBrowser)browser).ProgressChanged += (System.Windows.Forms.WebBrowserProgressChangedEventHandler)handler;
         }
 
-        internal static void AddNavigatedHandler(object e, object m)
+        internal static void AddNavigatedHandler(object browser, object handler)
         {
-            ((System.Windows.Forms.WebBrowser)e).Navigated += (System.Windows.Forms.WebBrowserNavigatedEventHandler)m;
+            ((System.Windows.Forms.WebBrowser)browser).Navigated += (System.Windows.Forms.WebBrowserNavigatedEventHandler)handler;
         }
 
-        internal static object GetWebBrowserDocument(object e)
+        internal static object GetWebBrowserDocument(object browser)
         {
-            return ((System.Windows.Forms.WebBrowser)e).Document;
+            return ((System.Windows.Forms.WebBrowser)browser).Document;
         }
 
-        internal static bool StringContains(object e, object m)
+        internal static bool StringContains(object text, object value)
         {
             // Ordinal. A null search string throws ArgumentNullException.
-            return ((System.String)e).Contains((System.String)m);
+            return ((System.String)text).Contains((System.String)value);
         }
 
-        internal static object BoxInt(System.Int32 e)
+        internal static object GetHiddenText(System.Int32 id)
         {
-            return StringTable.Texts.x18ZyIKtY(e);
+            return StringTable.Texts.x18ZyIKtY(id);
         }
 
-        internal static object GetHtmlElementOuterHtml(object e)
+        internal static object GetHtmlElementOuterHtml(object element)
         {
-            return ((System.Windows.Forms.HtmlElement)e).OuterHtml;
+            return ((System.Windows.Forms.HtmlElement)element).OuterHtml;
         }
 
-        internal static object GetTabPages(object e)
+        internal static object GetTabPages(object tabControl)
         {
-            return ((System.Windows.Forms.TabControl)e).TabPages;
+            return ((System.Windows.Forms.TabControl)tabControl).TabPages;
         }
 
-        internal static void SetSelectedTab(object e, object m)
+        internal static void SetSelectedTab(object tabControl, object tabPage)
         {
-                ((System.Windows.Forms.TabControl)e).SelectedTab = (System.Windows.Forms.TabPage)m;
+                ((System.Windows.Forms.TabControl)tabControl).SelectedTab = (System.Windows.Forms.TabPage)tabPage;
         }
 
-        internal static System.Windows.Forms.FormWindowState GetFormWindowState(object e)
+        internal static System.Windows.Forms.FormWindowState GetFormWindowState(object form)
         {
-            return ((System.Windows.Forms.Form)e).WindowState;
+            return ((System.Windows.Forms.Form)form).WindowState;
         }
 
-        internal static void ShowControl(object e)
+        internal static void ShowControl(object control)
         {
-            ((System.Windows.Forms.Control)e).Show();
+            ((System.Windows.Forms.Control)control).Show();
         }
 
-        internal static void SetFormWindowState(object e, System.Windows.Forms.FormWindowState m)
+        internal static void SetFormWindowState(object form, System.Windows.Forms.FormWindowState state)
         {
-            ((System.Windows.Forms.Form)e).WindowState = m;
+            ((System.Windows.Forms.Form)form).WindowState = state;
         }
 
-        internal static object ReplaceString(object e, object m, object n)
+        internal static object ReplaceString(object text, object oldValue, object newValue)
         {
             // Ordinal. An empty search string throws ArgumentException, and a null replacement
             // removes each match.
-            return ((System.String)e).Replace((System.String)m, (System.String)n);
+            return ((System.String)text).Replace((System.String)oldValue, (System.String)newValue);
         }
 
-        internal static object TransformText(object e)
+        internal static object TranslateText(object text)
         {
-            return Lib.Translate((System.String)e);
+            return Lib.Translate((System.String)text);
         }
 
-        internal static System.Windows.Forms.DialogResult ShowMessageBox(object e)
+        internal static System.Windows.Forms.DialogResult ShowMessageBox(object text)
         {
-            return System.Windows.Forms.MessageBox.Show((System.String)e);
+            return System.Windows.Forms.MessageBox.Show((System.String)text);
         }
 
-        internal static object ReadSetting(object e, object m)
+        internal static object ReadSetting(object settings, object key)
         {
-            return ((Settings)e).rs((System.String)m);
+            return ((Settings)settings).rs((System.String)key);
         }
 
-        internal static bool StringNotEquals(object e, object m)
+        internal static bool StringNotEquals(object left, object right)
         {
-            return (System.String)e != (System.String)m;
+            return (System.String)left != (System.String)right;
         }
 
-        internal static void DrawIconInRectangle(object e, object m, System.Drawing.Rectangle n)
+        internal static void DrawIconInRectangle(object graphics, object icon, System.Drawing.Rectangle rectangle)
         {
-            ((System.Drawing.Graphics)e).DrawIcon((System.Drawing.Icon)m, n);
+            ((System.Drawing.Graphics)graphics).DrawIcon((System.Drawing.Icon)icon, rectangle);
         }
 
-        internal static void DrawIconAtPoint(object e, object m, System.Int32 n, System.Int32 o)
+        internal static void DrawIconAtPoint(object graphics, object icon, System.Int32 x, System.Int32 y)
         {
-            ((System.Drawing.Graphics)e).DrawIcon((System.Drawing.Icon)m, n, o);
+            ((System.Drawing.Graphics)graphics).DrawIcon((System.Drawing.Icon)icon, x, y);
         }
 
-        internal static System.IntPtr GetBitmapHicon(object e)
+        internal static System.IntPtr GetBitmapHicon(object bitmap)
         {
             // The returned handle is unmanaged and the garbage collector does not free it. The
             // caller owns it and must release it with DestroyIcon.
-            return ((System.Drawing.Bitmap)e).GetHicon();
+            return ((System.Drawing.Bitmap)bitmap).GetHicon();
         }
 
-        internal static void SetControlAutoSize(object e, bool m)
+        internal static void SetControlAutoSize(object control, bool autoSize)
         {
-            ((System.Windows.Forms.Control)e).AutoSize = m;
+            ((System.Windows.Forms.Control)control).AutoSize = autoSize;
         }
 
         /// <summary>
         /// Takes effect only while AutoSize is true.
         /// </summary>
-        internal static void SetFormAutoSizeMode(object e, System.Windows.Forms.AutoSizeMode m)
+        internal static void SetFormAutoSizeMode(object form, System.Windows.Forms.AutoSizeMode mode)
         {
-            ((System.Windows.Forms.Form)e).AutoSizeMode = m;
+            ((System.Windows.Forms.Form)form).AutoSizeMode = mode;
         }
 
-        internal static object GetEnumValues(System.Type e)
+        internal static object GetEnumValues(System.Type enumType)
         {
             // Values come back ordered by their underlying numeric value. A type that is not an
             // enum throws ArgumentException.
-            return System.Enum.GetValues(e);
+            return System.Enum.GetValues(enumType);
         }
 
         /// <summary>
         /// Replaces the item list. The source must be an IList or an IListSource.
         /// </summary>
-        internal static void SetComboBoxDataSource(object e, object m)
+        internal static void SetComboBoxDataSource(object comboBox, object dataSource)
         {
-            ((System.Windows.Forms.ComboBox)e).DataSource = m;
+            ((System.Windows.Forms.ComboBox)comboBox).DataSource = dataSource;
         }
 
-        internal static System.Int32 GetVersionMajor(object e)
+        internal static System.Int32 GetVersionMajor(object version)
         {
-            return ((System.Version)e).Major;
+            return ((System.Version)version).Major;
         }
 
-        internal static System.Int32 GetVersionMinor(object e)
+        internal static System.Int32 GetVersionMinor(object version)
         {
-            return ((System.Version)e).Minor;
+            return ((System.Version)version).Minor;
         }
 
         /// <summary>
         /// Throws InvalidOperationException while the worker is still busy.
         /// </summary>
-        internal static void RunBackgroundWorker(object e)
+        internal static void RunBackgroundWorker(object worker)
         {
-            ((System.ComponentModel.BackgroundWorker)e).RunWorkerAsync();
+            ((System.ComponentModel.BackgroundWorker)worker).RunWorkerAsync();
         }
 
-        internal static void SetControlEnabled(object e, bool m)
+        internal static void SetControlEnabled(object control, bool enabled)
         {
-            ((System.Windows.Forms.Control)e).Enabled = m;
+            ((System.Windows.Forms.Control)control).Enabled = enabled;
         }
 
-        internal static object GetControlText(object e)
+        internal static object GetControlText(object control)
         {
-            return ((System.Windows.Forms.Control)e).Text;
+            return ((System.Windows.Forms.Control)control).Text;
         }
 
-        internal static void SetControlText(object e, object m)
+        internal static void SetControlText(object control, object text)
         {
-            ((System.Windows.Forms.Control)e).Text = (System.String)m;
+            ((System.Windows.Forms.Control)control).Text = (System.String)text;
         }
 
-        internal static bool GetInvokeRequired(object e)
+        internal static bool GetInvokeRequired(object control)
         {
             // True when called from a thread other than the one that created the control. Its
             // members must then be reached through Invoke or BeginInvoke.
-            return ((System.Windows.Forms.Control)e).InvokeRequired;
+            return ((System.Windows.Forms.Control)control).InvokeRequired;
         }
 
-        internal static bool FileExists(object e)
+        internal static bool FileExists(object path)
         {
             // Returns false instead of throwing for null, empty or invalid paths, and for files
             // the caller cannot access.
-            return System.IO.File.Exists((System.String)e);
+            return System.IO.File.Exists((System.String)path);
         }
 
         internal static bool CheckHardware()
@@ -254,20 +254,20 @@ namespace ReBot_helper
             return ReBot_helper.Engine.IsCorrectHardware();
         }
 
-        internal static object HashPassword(object e)
+        internal static object HashPassword(object message)
         {
-            return ReBot_helper.Engine.HashPassword((System.String)e);
+            return ReBot_helper.Engine.HashPassword((System.String)message);
         }
 
-        internal static object GetFileNameWithoutExtension(object e)
+        internal static object GetFileNameWithoutExtension(object path)
         {
             // Only the last extension is removed, so "a.b.txt" gives "a.b".
-            return System.IO.Path.GetFileNameWithoutExtension((System.String)e);
+            return System.IO.Path.GetFileNameWithoutExtension((System.String)path);
         }
 
-        internal static object GetEncodingBytes(object e, object m)
+        internal static object GetEncodingBytes(object encoding, object text)
         {
-            return ((System.Text.Encoding)e).GetBytes((System.String)m);
+            return ((System.Text.Encoding)encoding).GetBytes((System.String)text);
         }
 
         internal static object GetUtf8Encoding()
@@ -276,31 +276,31 @@ namespace ReBot_helper
             return System.Text.Encoding.UTF8;
         }
 
-        internal static object GetEnumeratorCurrent(object e)
+        internal static object GetEnumeratorCurrent(object enumerator)
         {
             // Valid only after MoveNext has returned true.
-            return ((System.Collections.IEnumerator)e).Current;
+            return ((System.Collections.IEnumerator)enumerator).Current;
         }
 
-        internal static object GetControlName(object e)
+        internal static object GetControlName(object control)
         {
-            return ((System.Windows.Forms.Control)e).Name;
+            return ((System.Windows.Forms.Control)control).Name;
         }
 
-        internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle e)
+        internal static System.Type GetTypeFromHandle(System.RuntimeTypeHandle handle)
         {
-            return System.Type.GetTypeFromHandle(e);
+            return System.Type.GetTypeFromHandle(handle);
         }
 
-        internal static bool StringEquals(object e, object m)
+        internal static bool StringEquals(object left, object right)
         {
             // Ordinal value comparison, and two nulls count as equal.
-            return (System.String)e == (System.String)m;
+            return (System.String)left == (System.String)right;
         }
 
-        internal static void WriteSetting(object e, object m, object n, object o)
+        internal static void WriteSetting(object settings, object section, object key, object value)
         {
-            ((Settings)e).ws((System.String)m, (System.String)n, (System.String)o);
+            ((Settings)settings).ws((System.String)section, (System.String)key, (System.String)value);
         }
 
         internal static System.RuntimeTypeHandle GetTypeHandleFromToken(System.Int32 token)
@@ -315,155 +315,155 @@ namespace ReBot_helper
             return System.Security.Cryptography.MD5.Create();
         }
 
-        internal static bool GetCheckBoxChecked(object e)
+        internal static bool GetCheckBoxChecked(object checkBox)
         {
-            return ((System.Windows.Forms.CheckBox)e).Checked;
+            return ((System.Windows.Forms.CheckBox)checkBox).Checked;
         }
 
-        internal static bool GetDateTimePickerChecked(object e)
+        internal static bool GetDateTimePickerChecked(object picker)
         {
             // Reflects a user choice only when ShowCheckBox is true.
-            return ((System.Windows.Forms.DateTimePicker)e).Checked;
+            return ((System.Windows.Forms.DateTimePicker)picker).Checked;
         }
 
-        internal static System.DateTime GetDateTimePickerValue(object e)
+        internal static System.DateTime GetDateTimePickerValue(object picker)
         {
-            return ((System.Windows.Forms.DateTimePicker)e).Value;
+            return ((System.Windows.Forms.DateTimePicker)picker).Value;
         }
 
-        internal static void DisposeObject(object e)
+        internal static void DisposeObject(object disposable)
         {
-            ((System.IDisposable)e).Dispose();
+            ((System.IDisposable)disposable).Dispose();
         }
 
-        internal static System.Int32 GetDataGridViewRowCount(object e)
+        internal static System.Int32 GetDataGridViewRowCount(object rows)
         {
             // Also counts the blank new-row placeholder when AllowUserToAddRows is true.
-            return ((System.Windows.Forms.DataGridViewRowCollection)e).Count;
+            return ((System.Windows.Forms.DataGridViewRowCollection)rows).Count;
         }
 
-        internal static object GetEnumerable(object e)
+        internal static object GetCollectionEnumerator(object enumerable)
         {
-            return ((System.Collections.IEnumerable)e).GetEnumerator();
+            return ((System.Collections.IEnumerable)enumerable).GetEnumerator();
         }
 
-        internal static object GetRowCells(object e)
+        internal static object GetRowCells(object row)
         {
-            return ((System.Windows.Forms.DataGridViewRow)e).Cells;
+            return ((System.Windows.Forms.DataGridViewRow)row).Cells;
         }
 
-        internal static object GetBaseCollectionEnumerator(object e)
+        internal static object GetBaseCollectionEnumerator(object collection)
         {
-            return ((System.Windows.Forms.BaseCollection)e).GetEnumerator();
+            return ((System.Windows.Forms.BaseCollection)collection).GetEnumerator();
         }
 
-        internal static bool StringStartsWith(object e, object m)
+        internal static bool StringStartsWith(object text, object value)
         {
             // Compares using the current culture, unlike StringContains, which compares ordinally.
-            return ((System.String)e).StartsWith((System.String)m);
+            return ((System.String)text).StartsWith((System.String)value);
         }
 
-        internal static object ConcatStrings(object e, object m)
+        internal static object ConcatStrings(object first, object second)
         {
-            return ((System.String)e) + ((System.String)m);
+            return ((System.String)first) + ((System.String)second);
         }
 
-        internal static void SetCheckBoxChecked(object e, bool m)
+        internal static void SetCheckBoxChecked(object checkBox, bool isChecked)
         {
-            ((System.Windows.Forms.CheckBox)e).Checked = m;
+            ((System.Windows.Forms.CheckBox)checkBox).Checked = isChecked;
         }
 
-        internal static object SplitString(object e, object m, System.StringSplitOptions n)
+        internal static object SplitString(object text, object separators, System.StringSplitOptions options)
         {
             // With RemoveEmptyEntries, "a,,b" split on ',' gives "a" and "b". With None it gives
             // "a", "" and "b".
-            return ((System.String)e).Split((System.Char[])m, n);
+            return ((System.String)text).Split((System.Char[])separators, options);
         }
 
         /// <summary>
         /// Must be set before the data source, because columns are generated at the moment the
         /// source is bound.
         /// </summary>
-        internal static void SetDataGridViewAutoGenerateColumns(object e, bool m)
+        internal static void SetDataGridViewAutoGenerateColumns(object grid, bool autoGenerate)
         {
-            ((System.Windows.Forms.DataGridView)e).AutoGenerateColumns = m;
+            ((System.Windows.Forms.DataGridView)grid).AutoGenerateColumns = autoGenerate;
         }
 
-        internal static void SetColumnDataPropertyName(object e, object m)
+        internal static void SetColumnDataPropertyName(object column, object propertyName)
         {
-            ((System.Windows.Forms.DataGridViewColumn)e).DataPropertyName = (System.String)m;
+            ((System.Windows.Forms.DataGridViewColumn)column).DataPropertyName = (System.String)propertyName;
         }
 
-        internal static void SetCellStyleFormat(object e, object m)
+        internal static void SetCellStyleFormat(object style, object format)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)e).Format = (System.String)m;
+            ((System.Windows.Forms.DataGridViewCellStyle)style).Format = (System.String)format;
         }
 
-        internal static System.Int32 AddColumn(object e, object m)
+        internal static System.Int32 AddColumn(object columns, object column)
         {
-            return ((System.Windows.Forms.DataGridViewColumnCollection)e).Add((System.Windows.Forms.DataGridViewColumn)m);
+            return ((System.Windows.Forms.DataGridViewColumnCollection)columns).Add((System.Windows.Forms.DataGridViewColumn)column);
         }
 
-        internal static object TrimString(object e)
+        internal static object TrimString(object text)
         {
-            return ((System.String)e).Trim();
+            return ((System.String)text).Trim();
         }
 
-        internal static void SetColumnHeaderText(object e, object m)
+        internal static void SetColumnHeaderText(object column, object headerText)
         {
-            ((System.Windows.Forms.DataGridViewColumn)e).HeaderText = (System.String)m;
+            ((System.Windows.Forms.DataGridViewColumn)column).HeaderText = (System.String)headerText;
         }
 
-        internal static void SetDataGridViewDataSource(object e, object m)
+        internal static void SetDataGridViewDataSource(object grid, object dataSource)
         {
-            ((System.Windows.Forms.DataGridView)e).DataSource = m;
+            ((System.Windows.Forms.DataGridView)grid).DataSource = dataSource;
         }
 
-        internal static void SetCheckBoxColumnTrueValue(object e, object m)
+        internal static void SetCheckBoxColumnTrueValue(object column, object value)
         {
-            ((System.Windows.Forms.DataGridViewCheckBoxColumn)e).TrueValue = m;
+            ((System.Windows.Forms.DataGridViewCheckBoxColumn)column).TrueValue = value;
         }
 
-        internal static void SetCheckBoxColumnFalseValue(object e, object m)
+        internal static void SetCheckBoxColumnFalseValue(object column, object value)
         {
-            ((System.Windows.Forms.DataGridViewCheckBoxColumn)e).FalseValue = m;
+            ((System.Windows.Forms.DataGridViewCheckBoxColumn)column).FalseValue = value;
         }
 
-        internal static object GetDataGridViewColumns(object e)
+        internal static object GetDataGridViewColumns(object grid)
         {
-            return ((System.Windows.Forms.DataGridView)e).Columns;
+            return ((System.Windows.Forms.DataGridView)grid).Columns;
         }
 
-        internal static System.Int32 AddToBindingSource(object e, object m)
+        internal static System.Int32 AddToBindingSource(object source, object item)
         {
             // Returns the new item's index. On an empty source with no DataSource, the first item
             // added fixes the list's element type.
-            return ((System.Windows.Forms.BindingSource)e).Add(m);
+            return ((System.Windows.Forms.BindingSource)source).Add(item);
         }
 
-        internal static void SetColumnAutoSizeMode(object e, System.Windows.Forms.DataGridViewAutoSizeColumnMode m)
+        internal static void SetColumnAutoSizeMode(object column, System.Windows.Forms.DataGridViewAutoSizeColumnMode mode)
         {
-            ((System.Windows.Forms.DataGridViewColumn)e).AutoSizeMode = m;
+            ((System.Windows.Forms.DataGridViewColumn)column).AutoSizeMode = mode;
         }
 
         /// <summary>
         /// A value outside MinDate to MaxDate throws ArgumentOutOfRangeException.
         /// </summary>
-        internal static void SetDateTimePickerValue(object e, System.DateTime m)
+        internal static void SetDateTimePickerValue(object picker, System.DateTime value)
         {
-            ((System.Windows.Forms.DateTimePicker)e).Value = m;
+            ((System.Windows.Forms.DateTimePicker)picker).Value = value;
         }
 
-        internal static object GetFolderPath(System.Environment.SpecialFolder e)
+        internal static object GetFolderPath(System.Environment.SpecialFolder folder)
         {
-            return System.Environment.GetFolderPath(e);
+            return System.Environment.GetFolderPath(folder);
         }
 
-        internal static object GetFiles(object e, object m)
+        internal static object GetFiles(object path, object searchPattern)
         {
             // Throws DirectoryNotFoundException if the folder is missing. A pattern with a
             // three-letter extension such as "*.txt" also matches longer extensions like ".txtx".
-            return System.IO.Directory.GetFiles((System.String)e, (System.String)m);
+            return System.IO.Directory.GetFiles((System.String)path, (System.String)searchPattern);
         }
 
         internal static void ProcessMessages()
@@ -473,16 +473,16 @@ namespace ReBot_helper
             System.Windows.Forms.Application.DoEvents();
         }
 
-        internal static System.Windows.Forms.DialogResult ShowMessageBoxWithOptions(object e, object m, System.Windows.Forms.MessageBoxButtons n, System.Windows.Forms.MessageBoxIcon o, System.Windows.Forms.MessageBoxDefaultButton s)
+        internal static System.Windows.Forms.DialogResult ShowMessageBoxWithOptions(object text, object caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon, System.Windows.Forms.MessageBoxDefaultButton defaultButton)
         {
-            return System.Windows.Forms.MessageBox.Show((System.String)e, (System.String)m, n, o, s);
+            return System.Windows.Forms.MessageBox.Show((System.String)text, (System.String)caption, buttons, icon, defaultButton);
         }
 
-        internal static bool ToBoolean(object e)
+        internal static bool ToBoolean(object text)
         {
             // Accepts "True" or "False" in any case, with surrounding spaces allowed. Null gives
             // false, and any other text throws FormatException.
-            return System.Convert.ToBoolean((System.String)e);
+            return System.Convert.ToBoolean((System.String)text);
         }
 
         internal static object GetNewLine()
@@ -490,30 +490,30 @@ namespace ReBot_helper
             return System.Environment.NewLine;
         }
 
-        internal static object ConcatStringArray(object e)
+        internal static object ConcatStringArray(object values)
         {
             // Null elements count as empty, and a null array throws ArgumentNullException.
-            return System.String.Concat((System.String[])e);
+            return System.String.Concat((System.String[])values);
         }
 
-        internal static object GetControlTag(object e)
+        internal static object GetControlTag(object control)
         {
-            return ((System.Windows.Forms.Control)e).Tag;
+            return ((System.Windows.Forms.Control)control).Tag;
         }
 
-        internal static void SetControlTag(object e, object m)
+        internal static void SetControlTag(object control, object tag)
         {
-            ((System.Windows.Forms.Control)e).Tag = m;
+            ((System.Windows.Forms.Control)control).Tag = tag;
         }
 
-        internal static void StartTimer(object e)
+        internal static void StartTimer(object timer)
         {
-            ((System.Windows.Forms.Timer)e).Start();
+            ((System.Windows.Forms.Timer)timer).Start();
         }
 
-        internal static void StopTimer(object e)
+        internal static void StopTimer(object timer)
         {
-            ((System.Windows.Forms.Timer)e).Stop();
+            ((System.Windows.Forms.Timer)timer).Stop();
         }
 
         internal static object GetAsciiEncoding()
@@ -523,11 +523,11 @@ namespace ReBot_helper
             return System.Text.Encoding.ASCII;
         }
 
-        internal static object ToBase64String(object e)
+        internal static object ToBase64String(object bytes)
         {
             // Every three input bytes become four characters, padded with '='. A 16-byte MD5 hash
             // becomes 24 characters ending in "==".
-            return System.Convert.ToBase64String((System.Byte[])e);
+            return System.Convert.ToBase64String((System.Byte[])bytes);
         }
 
         internal static void WaitForPendingFinalizers()
@@ -537,31 +537,31 @@ namespace ReBot_helper
             System.GC.WaitForPendingFinalizers();
         }
 
-        internal static object GetDocumentCompletedUrl(object e)
+        internal static object GetDocumentCompletedUrl(object args)
         {
             // DocumentCompleted fires for each frame as well as for the page, so this Url can
             // differ from the browser's own Url.
-            return ((System.Windows.Forms.WebBrowserDocumentCompletedEventArgs)e).Url;
+            return ((System.Windows.Forms.WebBrowserDocumentCompletedEventArgs)args).Url;
         }
 
-        internal static object GetWebBrowserUrl(object e)
+        internal static object GetWebBrowserUrl(object browser)
         {
-            return ((System.Windows.Forms.WebBrowser)e).Url;
+            return ((System.Windows.Forms.WebBrowser)browser).Url;
         }
 
-        internal static object GetUriAbsolutePath(object e)
+        internal static object GetUriAbsolutePath(object uri)
         {
-            return ((System.Uri)e).AbsolutePath;
+            return ((System.Uri)uri).AbsolutePath;
         }
 
-        internal static object GetWebBrowserDocumentText(object e)
+        internal static object GetWebBrowserDocumentText(object browser)
         {
-            return ((System.Windows.Forms.WebBrowser)e).DocumentText;
+            return ((System.Windows.Forms.WebBrowser)browser).DocumentText;
         }
 
-        internal static object GetUriAbsoluteUri(object e)
+        internal static object GetUriAbsoluteUri(object uri)
         {
-            return ((System.Uri)e).AbsoluteUri;
+            return ((System.Uri)uri).AbsoluteUri;
         }
 
         internal static object GetInvariantCulture()
@@ -569,74 +569,74 @@ namespace ReBot_helper
             return System.Globalization.CultureInfo.InvariantCulture;
         }
 
-        internal static System.DateTime ParseExactDate(object e, object m, object n)
+        internal static System.DateTime ParseExactDate(object text, object format, object provider)
         {
             // The input must match the format exactly, or FormatException is thrown. Passing the
             // invariant culture keeps month names and separators independent of the user's locale.
-            return System.DateTime.ParseExact((System.String)e, (System.String)m, (System.IFormatProvider)n);
+            return System.DateTime.ParseExact((System.String)text, (System.String)format, (System.IFormatProvider)provider);
         }
 
-        internal static object GetHtmlDocumentBody(object e)
+        internal static object GetHtmlDocumentBody(object document)
         {
-            return ((System.Windows.Forms.HtmlDocument)e).Body;
+            return ((System.Windows.Forms.HtmlDocument)document).Body;
         }
 
-        internal static object GetHtmlElementEnumerator(object e)
+        internal static object GetHtmlElementEnumerator(object collection)
         {
-            return ((System.Windows.Forms.HtmlElementCollection)e).GetEnumerator();
+            return ((System.Windows.Forms.HtmlElementCollection)collection).GetEnumerator();
         }
 
         /// <summary>
         /// Also culture-sensitive. Returns -1 when the text is not found.
         /// </summary>
-        internal static System.Int32 IndexOfString(object e, object m)
+        internal static System.Int32 IndexOfString(object text, object value)
         {
-            return ((System.String)e).IndexOf((System.String)m);
+            return ((System.String)text).IndexOf((System.String)value);
         }
 
-        internal static object InvokeElementMember(object e, object m)
+        internal static object InvokeElementMember(object element, object methodName)
         {
-            return ((System.Windows.Forms.HtmlElement)e).InvokeMember((System.String)m);
+            return ((System.Windows.Forms.HtmlElement)element).InvokeMember((System.String)methodName);
         }
 
-        internal static object InvokeScript2(object e, object m)
+        internal static object InvokeDocumentScript(object document, object scriptName)
         {
-            return ((System.Windows.Forms.HtmlDocument)e).InvokeScript((System.String)m);
+            return ((System.Windows.Forms.HtmlDocument)document).InvokeScript((System.String)scriptName);
         }
 
-        internal static object GetHtmlDocumentTitle(object e)
+        internal static object GetHtmlDocumentTitle(object document)
         {
-            return ((System.Windows.Forms.HtmlDocument)e).Title;
+            return ((System.Windows.Forms.HtmlDocument)document).Title;
         }
 
-        internal static System.Int32 GetBindingSourceCount(object e)
+        internal static System.Int32 GetBindingSourceCount(object source)
         {
-            return ((System.Windows.Forms.BindingSource)e).Count;
+            return ((System.Windows.Forms.BindingSource)source).Count;
         }
 
-        internal static bool IsDecimalGreater(System.Decimal e, System.Decimal m)
+        internal static bool IsDecimalGreater(System.Decimal left, System.Decimal right)
         {
-            return e > m;
+            return left > right;
         }
 
         /// <summary>
         /// Rounds to the nearest integer, with ties going to the even number, so 2.5 gives 2 and
         /// 3.5 gives 4. Values outside the Int32 range throw OverflowException.
         /// </summary>
-        internal static System.Int32 DecimalToInt(System.Decimal e)
+        internal static System.Int32 DecimalToInt(System.Decimal value)
         {
-            return System.Convert.ToInt32(e);
+            return System.Convert.ToInt32(value);
         }
 
-        internal static System.Decimal IntToDecimal(System.Int32 e)
+        internal static System.Decimal IntToDecimal(System.Int32 value)
         {
-            return e;
+            return value;
         }
 
-        internal static System.Decimal MultiplyDecimal(System.Decimal e, System.Decimal m)
+        internal static System.Decimal MultiplyDecimal(System.Decimal left, System.Decimal right)
         {
             // Throws OverflowException when the product falls outside the decimal range.
-            return e * m;
+            return left * right;
         }
     }
 }

@@ -6,29 +6,29 @@ using System.Windows.Forms;
 namespace ReBot_helper
 {
     public partial class ReBot : Form {
-        internal static void SetFileDialogFileName(object e, object m) {
-            ((FileDialog)e).FileName = (string)m;
+        internal static void SetFileDialogFileName(object dialog, object fileName) {
+            ((FileDialog)dialog).FileName = (string)fileName;
         }
-        internal static void SetAutoScaleMode(object e, AutoScaleMode m) {
-            ((ContainerControl)e).AutoScaleMode = m;
+        internal static void SetAutoScaleMode(object control, AutoScaleMode mode) {
+            ((ContainerControl)control).AutoScaleMode = mode;
         }
-        internal static void SetClientSize(object e, Size m) {
-            ((Form)e).ClientSize = m;
+        internal static void SetClientSize(object form, Size size) {
+            ((Form)form).ClientSize = size;
         }
-        internal static object GetControls(object e) {
-            return ((Control)e).Controls;
+        internal static object GetControls(object control) {
+            return ((Control)control).Controls;
         }
-        internal static void AddFormClosingHandler(object e, object m) {
-            ((Form)e).FormClosing += (FormClosingEventHandler)m;
+        internal static void AddFormClosingHandler(object form, object handler) {
+            ((Form)form).FormClosing += (FormClosingEventHandler)handler;
         }
-        internal static void ResumeControlLayout(object e, bool m) {
-            ((Control)e).ResumeLayout(m);
+        internal static void ResumeControlLayout(object control, bool performLayout) {
+            ((Control)control).ResumeLayout(performLayout);
         }
-        internal static void PerformControlLayout(object e) {
-            ((Control)e).PerformLayout();
+        internal static void PerformControlLayout(object control) {
+            ((Control)control).PerformLayout();
         }
-        internal static void EndComponentInit(object e) {
-            ((System.ComponentModel.ISupportInitialize)e).EndInit();
+        internal static void EndComponentInit(object component) {
+            ((System.ComponentModel.ISupportInitialize)component).EndInit();
         }
         internal struct PlayerInfo : IComparable<PlayerInfo>
         {
