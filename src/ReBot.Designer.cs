@@ -223,7 +223,7 @@ namespace ReBot_helper
             this.RfrBtn.TabIndex = 2;
             this.RfrBtn.Text = "Refresh";
             this.RfrBtn.UseVisualStyleBackColor = true;
-            this.RfrBtn.Click += new System.EventHandler(this.button4_Click);
+            this.RfrBtn.Click += new System.EventHandler(this.RfrBtn_Click);
             // 
             // MainTab
             // 

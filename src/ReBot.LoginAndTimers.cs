@@ -268,9 +268,9 @@ namespace ReBot_helper
             List<int> ints = new List<int>();
             // Both '.' and ',' separate entries, and non-numeric entries are dropped: "1, 2.x,3"
             // gives [1,3]. An empty string gives an empty array.
-            string[] zintyx = myString.Split(new[] { '.', ',' });
-            for (int i = 0; i < zintyx.Length; i++)
-                if (int.TryParse(zintyx[i].Trim(), out int k))
+            string[] parts = myString.Split(new[] { '.', ',' });
+            for (int i = 0; i < parts.Length; i++)
+                if (int.TryParse(parts[i].Trim(), out int k))
                     ints.Add(k);
             return ints.ToArray();
         }
@@ -279,10 +279,10 @@ namespace ReBot_helper
         public static string[] StringToStrings(string myString)
         {
             List<string> strings = new List<string>();
-            string[] zintyx = myString.Split(new[] { '.', ',' });
-            for (int i = 0; i < zintyx.Length; i++)
+            string[] parts = myString.Split(new[] { '.', ',' });
+            for (int i = 0; i < parts.Length; i++)
             {
-                string tmp = zintyx[i];
+                string tmp = parts[i];
                 if (tmp.Contains("/"))
                 {
                     string[] mas = tmp.Split(new[] { "/" }, StringSplitOptions.None);
@@ -310,19 +310,19 @@ namespace ReBot_helper
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshIESettings(string proxy_url)
         {
-            InternetSetOptionStruct iinternetSetOption80 = default;
-            iinternetSetOption80.hInternet = Marshal.StringToHGlobalAnsi(proxy_url);
-            iinternetSetOption80.lpBuffer = Marshal.StringToHGlobalAnsi("");
-            iinternetSetOption80.INTERNET_OPEN_TYPE_PROXY = 3;
+            InternetSetOptionStruct proxyInfo = default;
+            proxyInfo.lpszProxy = Marshal.StringToHGlobalAnsi(proxy_url);
+            proxyInfo.lpszProxyBypass = Marshal.StringToHGlobalAnsi("");
+            proxyInfo.INTERNET_OPEN_TYPE_PROXY = 3;
 
-            IntPtr intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(iinternetSetOption80));
-            Marshal.StructureToPtr(iinternetSetOption80, intPtr, true);
+            IntPtr intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(proxyInfo));
+            Marshal.StructureToPtr(proxyInfo, intPtr, true);
 
             // IntPtr.Zero as the handle makes this a process-wide setting.
-            InternetSetOption(IntPtr.Zero, 38, intPtr, Marshal.SizeOf(iinternetSetOption80));
+            InternetSetOption(IntPtr.Zero, 38, intPtr, Marshal.SizeOf(proxyInfo));
 
-            Marshal.FreeHGlobal(iinternetSetOption80.hInternet);
-            Marshal.FreeHGlobal(iinternetSetOption80.lpBuffer);
+            Marshal.FreeHGlobal(proxyInfo.lpszProxy);
+            Marshal.FreeHGlobal(proxyInfo.lpszProxyBypass);
             Marshal.DestroyStructure(intPtr, typeof(InternetSetOptionStruct));
             Marshal.FreeCoTaskMem(intPtr);
         }

@@ -153,7 +153,7 @@ namespace ReBot_helper
 			TimeRemainTimer.Enabled = false;
 		}
 		
-		private void button4_Click(object sender, EventArgs e)
+		private void RfrBtn_Click(object sender, EventArgs e)
 		{
 			Browser.Refresh(WebBrowserRefreshOption.Completely);
 		}

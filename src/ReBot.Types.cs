@@ -268,15 +268,15 @@ namespace ReBot_helper
                 // Keeps at most 127 characters. A 200-character text ends up as its first 127.
                 if (text.Length >= 128) text = text.Substring(0, 127);
                 Type t = typeof(NotifyIcon);
-                BindingFlags hidden2 = BindingFlags.NonPublic | BindingFlags.Instance;
+                BindingFlags nonPublic = BindingFlags.NonPublic | BindingFlags.Instance;
                 // Writes the private field directly, bypassing the Text setter's length check.
                 // Mono's NotifyIcon has the text field but no added or UpdateIcon, so there the
                 // refresh is skipped.
-                t.GetField("text", hidden2).SetValue(ni, text);
+                t.GetField("text", nonPublic).SetValue(ni, text);
                 // Only an icon already shown in the tray needs refreshing. Otherwise the new text
                 // is picked up when the icon is added.
-                if (t.GetField("added", hidden2) != null && (bool)t.GetField("added", hidden2).GetValue(ni))
-                    t.GetMethod("UpdateIcon", hidden2).Invoke(ni, new object[] { true });
+                if (t.GetField("added", nonPublic) != null && (bool)t.GetField("added", nonPublic).GetValue(ni))
+                    t.GetMethod("UpdateIcon", nonPublic).Invoke(ni, new object[] { true });
             }
         }
 
@@ -293,8 +293,8 @@ namespace ReBot_helper
         internal struct InternetSetOptionStruct
         {
             public int INTERNET_OPEN_TYPE_PROXY;
-            public IntPtr hInternet;
-            public IntPtr lpBuffer;
+            public IntPtr lpszProxy;
+            public IntPtr lpszProxyBypass;
         }
 
 

@@ -311,7 +311,7 @@ namespace ReBot_helper
             }
         }
 
-        private void frmMain_Resize(object sender, EventArgs e)
+        private void ReBot_Resize(object sender, EventArgs e)
         {
             this.ChangeState();
         }
@@ -340,9 +340,9 @@ namespace ReBot_helper
             // Show comes before the state change, so the Resize handler sees Maximized and hides
             // the tray icon again. Mono raises Resize, still minimized, while Show maps the window,
             // which would hide it again: Show runs without the Resize handler.
-            this.Resize -= frmMain_Resize;
+            this.Resize -= ReBot_Resize;
             this.Show();
-            this.Resize += frmMain_Resize;
+            this.Resize += ReBot_Resize;
             this.WindowState = FormWindowState.Maximized;
         }
 
@@ -388,10 +388,10 @@ namespace ReBot_helper
         }
         #region Icon
         /// <summary>
-        /// x picks the status badge: 0 gives off, 1 gives pause, 2 gives on. Any other value draws
+        /// state picks the status badge: 0 gives off, 1 gives pause, 2 gives on. Any other value draws
         /// no badge. The same bitmap becomes both the tray icon and the window icon.
         /// </summary>
-        private void LoadIcon(int x)
+        private void LoadIcon(int state)
         {
             Bitmap bitmap = new Bitmap(32, 32);
             Graphics graph = Graphics.FromImage(bitmap);
@@ -410,15 +410,15 @@ namespace ReBot_helper
             }
             else graph.DrawIcon(ReBot_helper.Properties.Resources.rebot_new, 0, 0);
 
-            if (x == 0)
+            if (state == 0)
             {
                 graph.DrawIcon(ReBot_helper.Properties.Resources.off, r);
             }
-            else if (x == 1)
+            else if (state == 1)
             {
                 graph.DrawIcon(ReBot_helper.Properties.Resources.pause, r);
             }
-            else if (x == 2)
+            else if (state == 2)
             {
                 graph.DrawIcon(ReBot_helper.Properties.Resources.on, r);
             }
@@ -435,7 +435,7 @@ namespace ReBot_helper
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             opt_lang.DataSource = Enum.GetValues(typeof(Languages));
             // The Resize handler is attached only here, after the constructor has finished.
-            this.Resize += new EventHandler(frmMain_Resize);
+            this.Resize += new EventHandler(ReBot_Resize);
             SuppressWininetBehavior();
             //  Read options
             InitConfig();
