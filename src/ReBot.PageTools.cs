@@ -61,8 +61,7 @@ namespace ReBot_helper
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void InjectConfirmHijack()
         {
-            String scriptText;
-            scriptText = "document.getElementsByName('confirm')[0].setAttribute('onclick','return false');";
+            String scriptText = "document.getElementsByName('confirm')[0].setAttribute('onclick','return false');";
             InjectScript(scriptText);
             // Calls the page's own global function named onload, if one exists.
             Browser.Document.InvokeScript("onload");
@@ -132,8 +131,7 @@ namespace ReBot_helper
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public string GetControlValueByName(string Name)
         {
-            Control ctrl = null;
-            ctrl = GetControlByName(Name);
+            Control ctrl = GetControlByName(Name);
 
             // For a combo box the selected item's key is returned, not its shown text; nothing
             // selected gives an empty string.
@@ -155,9 +153,8 @@ namespace ReBot_helper
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public Control GetControlByName(string Name)
         {
-            Control[] sel = null;
             // Searches nested child controls too, and the first match wins when names repeat.
-            sel = this.Controls.Find(Name, true);
+            Control[] sel = this.Controls.Find(Name, true);
             if ((sel != null) && sel.Length != 0)
                 return sel[0];
             return null;
@@ -183,7 +180,6 @@ namespace ReBot_helper
             fs = new FileStream(Application.StartupPath + @"\ReBot.log", FileMode.Append, FileAccess.Write);
             sw = new StreamWriter(fs);
             StackFrame CallStack = new StackFrame(1, true);
-            CallStack.GetMethod().ToString();
             // This is 0 when no debug symbols are available.
             line = CallStack.GetFileLineNumber();
             m = CallStack.GetMethod();

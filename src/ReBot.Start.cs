@@ -41,13 +41,13 @@ namespace ReBot_helper
                             (UI_Control as DataGridView).CellBeginEdit += opt_dgv_CellBeginEdit;
                             (UI_Control as DataGridView).UserDeletedRow += opt_dgv_UserDeletedRow;
                         }
-                        if ((UI_Control as DataGridView).Name == "opt_dgv_transfer")
+                        if (UI_Control.Name == "opt_dgv_transfer")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
 
-                            if (opt.rs(UI_Control.Name) != null && ((string)opt.rs(UI_Control.Name)).Trim() != "")
+                            if (opt.rs(UI_Control.Name) != null && opt.rs(UI_Control.Name).Trim() != "")
                             {
-                                foreach (string Transfer in ((string)opt.rs(UI_Control.Name)).Split(';'))
+                                foreach (string Transfer in opt.rs(UI_Control.Name).Split(';'))
                                 {
                                     string[] Values = Transfer.Split(':');
                                     // Each entry needs at least two colon-separated fields; an
@@ -71,7 +71,7 @@ namespace ReBot_helper
 
                             (UI_Control as DataGridView).DataSource = TransferDetailsList;
                         }
-                        else if ((UI_Control as DataGridView).Name == "opt_dgv_market")
+                        else if (UI_Control.Name == "opt_dgv_market")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
 
@@ -104,7 +104,7 @@ namespace ReBot_helper
 
                             (UI_Control as DataGridView).DataSource = MarketDetailsList;
                         }
-                        else if (((DataGridView)UI_Control).Name == "opt_dgv_betting")
+                        else if (UI_Control.Name == "opt_dgv_betting")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
                             DataGridViewCheckBoxColumn tmpCheckColumn;
@@ -124,7 +124,7 @@ namespace ReBot_helper
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
                                 tmpCheckColumn = new DataGridViewCheckBoxColumn();
                                 tmpCheckColumn.DataPropertyName = "EnableDGV";
-                                tmpCheckColumn.HeaderText = (string)Lib.Translate("Activé");
+                                tmpCheckColumn.HeaderText = Lib.Translate("Activé");
                                 // Cells hold the bound bool as it is.
                                 (UI_Control as DataGridView).Columns.Add(tmpCheckColumn);
 
@@ -151,7 +151,7 @@ namespace ReBot_helper
                                 (UI_Control as DataGridView).DataSource = BettingDetailsList;
                             }
                         }
-                        else if ((UI_Control as DataGridView).Name == "opt_dgv_task")
+                        else if (UI_Control.Name == "opt_dgv_task")
                         {
                             DataGridViewTextBoxColumn tmpTextColumn;
                             DataGridViewCheckBoxColumn tmpCheckColumn;
@@ -171,12 +171,12 @@ namespace ReBot_helper
                             {
                                 tmpCheckColumn = new DataGridViewCheckBoxColumn();
                                 tmpCheckColumn.DataPropertyName = "EnabledDGV";
-                                tmpCheckColumn.HeaderText = (string)Lib.Translate("Activé");
+                                tmpCheckColumn.HeaderText = Lib.Translate("Activé");
                                 (UI_Control as DataGridView).Columns.Add(tmpCheckColumn);
 
                                 tmpTextColumn = new DataGridViewTextBoxColumn();
                                 tmpTextColumn.DataPropertyName = "URLAddressDGV";
-                                tmpTextColumn.HeaderText = (string)Lib.Translate("Nom de la tâche");
+                                tmpTextColumn.HeaderText = Lib.Translate("Nom de la tâche");
                                 tmpTextColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                                 (UI_Control as DataGridView).Columns.Add(tmpTextColumn);
 
@@ -261,7 +261,7 @@ namespace ReBot_helper
             CheckOptions();
             StopAllTimers();
 
-            SetControlEnabled(StartBtn, false);
+            StartBtn.Enabled = false;
             StopBtn.Enabled = true;
             BackBtn.Enabled = false;
             FwBtn.Enabled = false;
@@ -307,7 +307,7 @@ namespace ReBot_helper
 
             GoToURL(URL);
 
-            SetControlEnabled(MainTabOptions, true);
+            MainTabOptions.Enabled = true;
         }
     }
 }

@@ -216,7 +216,7 @@ namespace ReBot_helper
                             }
                             else
                             {
-                                opt.ws("", c.Name, (string)c.Text);
+                                opt.ws("", c.Name, c.Text);
                             }
 
                         }
@@ -244,8 +244,7 @@ namespace ReBot_helper
 
                     if (c.GetType() == typeof(DataGridView)) //DataGridView列表框控件
                     {
-                        string tmplist = DGVtoString(((DataGridView)c));
-                        opt.ws("", ((DataGridView)c).Name, tmplist);
+                        opt.ws("", c.Name, DGVtoString((DataGridView)c));
                     }
 
                 }
