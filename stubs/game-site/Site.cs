@@ -1,6 +1,6 @@
 // Stand-in for the browser football-manager game site that ReBot_helper plays, written for this
 // project's tests and tries (the real site can't be had here). It keeps the state (login, players,
-// matches and bets), renders every page from it as DESIGN.md section 7 describes, and its POST forms
+// matches and bets), renders every page from it, and its POST forms
 // change it. GET /state prints the state as text lines. Listens on 127.0.0.1 only.
 using System;
 using System.Collections.Generic;
