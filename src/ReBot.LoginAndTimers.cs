@@ -13,9 +13,7 @@ namespace ReBot_helper
         private bool SuccessfulAuthorization()
         {
             string playerText;
-            HtmlElementCollection objs;
-
-            objs = html.GetElementsByTagName("div");
+            HtmlElementCollection objs = html.GetElementsByTagName("div");
 
             if (objs == null || objs.Count <= 4 || objs[4] == null) return false;
             if (objs[4].Children[0] == null) return false;
